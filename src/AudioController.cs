@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AudioController : MonoBehaviour
+{
+	public AudioClip crashSound;
+
+	public void PlayCrashSound ()
+	{
+		GetComponent<AudioSource> ().PlayOneShot (crashSound);
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HUD : MonoBehaviour
+{
+	public static bool GameOver;
+}

@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Each test starts with no objects and a fresh capture of what the game and the stand-ins print.
+public abstract class GameTest {
+	readonly StringWriter output = new StringWriter ();
+
+	protected GameTest () {
+		Engine.Reset ();
+		Console.SetOut (output);
+	}
+
+	protected string Printed { get { return output.ToString (); } }
+	protected void Forget () { output.GetStringBuilder ().Clear (); }
+	protected static GameObject UI { get { return GameObject.FindGameObjectWithTag ("UI"); } }
+
+	protected void Press (string label) {
+		Forget ();
+		Engine.Press (label);
+		Engine.Frame ();
+	}
+
+	// Runs frames, giving real downloads time, until done holds.
+	protected static void RunUntil (Func<bool> done) {
+		for (var i = 0; !done (); i++) {
+			Assert.True (i < 3000, "timed out");
+			Engine.Frame ();
+			Thread.Sleep (1);
+		}
+	}
+
+	// Opens Main, with other settings when given, and runs until GamePlay is open.
+	protected static void StartGame (string settings = null) {
+		Application.LoadLevel ("Main");
+		Engine.Frame ();
+		if (settings != null) GameObject.Find ("LoadPlistData").GetComponent<LoadPlistData> ().androidXmlDataFile = new TextAsset (settings);
+		RunUntil (() => Application.loadedLevelName == "GamePlay");
+	}
+}
