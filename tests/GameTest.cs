@@ -34,11 +34,23 @@ public abstract class GameTest {
 		}
 	}
 
-	// Opens Main, with other settings when given, and runs until GamePlay is open.
-	protected static void StartGame (string settings = null) {
+	// The bundled settings with one change.
+	protected static string Settings (string from, string to) {
+		var text = File.ReadAllText (Path.Combine (AppContext.BaseDirectory, "Resources", "settings-android.xml"));
+		var at = text.IndexOf (from);
+		return text.Substring (0, at) + to + text.Substring (at + from.Length);
+	}
+
+	// Opens Main, with other settings when given, as the example does.
+	protected static void OpenMain (string settings = null) {
 		Application.LoadLevel ("Main");
 		Engine.Frame ();
 		if (settings != null) GameObject.Find ("LoadPlistData").GetComponent<LoadPlistData> ().androidXmlDataFile = new TextAsset (settings);
+	}
+
+	protected static void StartGame (string settings = null) {
+		OpenMain (settings);
 		RunUntil (() => Application.loadedLevelName == "GamePlay");
+		Engine.Frame ();
 	}
 }
