@@ -1,7 +1,10 @@
 // The Unity player's part: opens the first scene, runs the frames, and turns each typed line into
-// what a player does: a tap on a button, a kick, a ball that lands, a language picked.
+// what a player does: a tap on a button, a kick, a ball that lands, a language picked. A tap calls
+// a public method or OnClick, as a button does; nothing typed reaches the store's answers.
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 
@@ -25,6 +28,7 @@ static class Program {
 			line = line.Trim ();
 			var split = line.LastIndexOf (' ');
 			var target = split > 0 ? GameObject.Find (line.Substring (0, split)) : null;
+			var method = line.Substring (split + 1);
 			if (line == "kick") {
 				if (GameObject.Find ("LeftButton")) {
 					GameObject.Find ("Char").SendMessage ("Leftplayer");
@@ -36,7 +40,8 @@ static class Program {
 			} else if (line.StartsWith ("pick ")) {
 				var list = GameObject.Find ("Language").GetComponent<UIPopupList> ();
 				if (list.items.Contains (line.Substring (5))) list.value = line.Substring (5);
-			} else if (target) target.SendMessage (line.Substring (split + 1));
+			} else if (target && (method == "OnClick" || target.GetComponents<MonoBehaviour> ().Any (b => b.GetType ().GetMethod (method, BindingFlags.Public | BindingFlags.Instance) != null)))
+				target.SendMessage (method);
 			else Engine.Press (line);
 			Run (2);
 		}

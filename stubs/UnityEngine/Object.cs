@@ -66,8 +66,8 @@ namespace UnityEngine {
 
 		internal static void Resume (bool endOfFrame) {
 			foreach (var r in routines.ToList ()) {
-				if (!routines.Contains (r) || !r.owner.gameObject.activeSelf) continue;
 				if (r.owner.destroyed) { routines.Remove (r); continue; }
+				if (!routines.Contains (r) || !r.owner.gameObject.activeSelf) continue;
 				var ready = r.wait is WaitForEndOfFrame ? endOfFrame : !endOfFrame &&
 					(r.wait is WaitForSeconds ? Engine.time >= ((WaitForSeconds)r.wait).until : !(r.wait is WWW) || ((WWW)r.wait).isDone);
 				if (ready) Step (r);
@@ -120,13 +120,13 @@ namespace UnityEngine {
 				if (GetComponent (r.type) == null) AddComponent (r.type);
 			var c = (Component)Activator.CreateInstance (type);
 			c.gameObject = this;
-			c.name = name;
 			components.Add (c);
 			if (activeSelf && c is MonoBehaviour) Awake ((MonoBehaviour)c);
 			return c;
 		}
 
 		public T GetComponent<T> () { return components.OfType<T> ().FirstOrDefault (); }
+		public T[] GetComponents<T> () { return components.OfType<T> ().ToArray (); }
 		internal Component GetComponent (Type type) { return components.FirstOrDefault (type.IsInstanceOfType); }
 
 		public void SendMessage (string methodName, object value = null) {
