@@ -2,6 +2,7 @@
 // what a player does: a tap on a button, a kick, a ball that lands, a language picked. A tap calls
 // a public method or OnClick, as a button does; nothing typed reaches the store's answers.
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -19,10 +20,9 @@ static class Program {
 		Engine.Frame ();
 		if (args.Length > 0)
 			GameObject.Find ("LoadPlistData").GetComponent<LoadPlistData> ().androidXmlDataFile = new TextAsset (File.ReadAllText (args[0]));
-		for (var waited = 0; Application.loadedLevelName != "GamePlay"; waited++) {
-			if (waited == 30) { Console.WriteLine ("GamePlay did not open"); return; }
-			Run (1);
-		}
+		// Real seconds: a slow name lookup for the remote settings may hold the start a while.
+		for (var clock = Stopwatch.StartNew (); Application.loadedLevelName != "GamePlay"; Run (1))
+			if (clock.Elapsed.TotalSeconds > 60) { Console.WriteLine ("GamePlay did not open"); return; }
 		string line;
 		while ((line = Console.ReadLine ()) != null) {
 			line = line.Trim ();

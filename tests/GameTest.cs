@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using UnityEngine;
@@ -25,10 +26,10 @@ public abstract class GameTest {
 		Engine.Frame ();
 	}
 
-	// Runs frames, giving real downloads time, until done holds.
+	// Runs frames, giving real downloads (a slow name lookup too) up to a minute, until done holds.
 	protected static void RunUntil (Func<bool> done) {
-		for (var i = 0; !done (); i++) {
-			Assert.True (i < 3000, "timed out");
+		for (var clock = Stopwatch.StartNew (); !done ();) {
+			Assert.True (clock.Elapsed.TotalSeconds < 60, "timed out");
 			Engine.Frame ();
 			Thread.Sleep (1);
 		}
