@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 /// <summary>
 /// Downloads a plist-style XML settings file, copies its values into the static fields of
@@ -29,7 +30,7 @@ public class LoadPlistData : MonoBehaviour
 	}
 
 	/// <summary>
-	/// When isServerFileAvailable is false, text is ignored and the bundled android file is parsed
+	/// When isServerFileAvailable is false, or text is not XML, the bundled android file is parsed
 	/// instead, on every platform.
 	/// </summary>
 	void loadXML(string text)
@@ -40,9 +41,16 @@ public class LoadPlistData : MonoBehaviour
 
 		if(isServerFileAvailable)
 		{
-			xmlDoc.LoadXml(text);
+			try
+			{
+				xmlDoc.LoadXml(text);
+			}
+			catch(XmlException)
+			{
+				isServerFileAvailable = false;
+			}
 		}
-		else
+		if(!isServerFileAvailable)
 		{
 			xmlDoc.LoadXml(androidXmlDataFile.text);
 			Debug.Log("////////  local file open");
@@ -127,7 +135,7 @@ public class LoadPlistData : MonoBehaviour
 			Constants.bOnBecomeActiveAdmob = BecomeActivecontent[1].InnerText;
 			Constants.bOnBecomeActiveRevmob = BecomeActivecontent[3].InnerText;
 			// Values sit at odd indices, each after its key. For example, 5 holds the third value.
-			Constants.bOnBecomeActiveShowAfterCount = float.Parse(BecomeActivecontent[5].InnerText);
+			Constants.bOnBecomeActiveShowAfterCount = float.Parse(BecomeActivecontent[5].InnerText, CultureInfo.InvariantCulture);
 		}
 
 		if(values[2].InnerText == "OnGameover")
@@ -138,7 +146,7 @@ public class LoadPlistData : MonoBehaviour
 			Constants.bOnGameoverRevmob = Gameovercontent[3].InnerText;
 			Debug.Log("????????????" + Constants.bOnGameoverShowAfterCount);
 
-			Constants.bOnGameoverShowAfterCount = float.Parse(Gameovercontent[5].InnerText);
+			Constants.bOnGameoverShowAfterCount = float.Parse(Gameovercontent[5].InnerText, CultureInfo.InvariantCulture);
 
 			Debug.Log("????????????" + Constants.bOnGameoverShowAfterCount);
 		}
@@ -159,8 +167,8 @@ public class LoadPlistData : MonoBehaviour
 			Constants.fOnBecomeActivePlayhaven = BecomeActivecontent[7].InnerText;
 			Constants.fOnBecomeActiveRevmobFullScreen = BecomeActivecontent[9].InnerText;
 			Constants.fOnBecomeActiveRevmobPopup = BecomeActivecontent[11].InnerText;
-			// float.Parse uses the current culture and throws on text that is not a number.
-			Constants.fOnBecomeActiveShowAfterCount = float.Parse(BecomeActivecontent[13].InnerText);
+			// Read in the invariant culture, a dot is the decimal point; text that is not a number throws.
+			Constants.fOnBecomeActiveShowAfterCount = float.Parse(BecomeActivecontent[13].InnerText, CultureInfo.InvariantCulture);
 		}
 		
 		if(values[2].InnerText == "OnGameover")
@@ -173,7 +181,7 @@ public class LoadPlistData : MonoBehaviour
 			Constants.fOnGameoverPlayhaven = Gameovercontent[7].InnerText;
 			Constants.fOnGameoverRevmobFullScreen = Gameovercontent[9].InnerText;
 			Constants.fOnGameoverRevmobPopup = Gameovercontent[11].InnerText;
-			Constants.fOnGameoverShowAfterCount = float.Parse(Gameovercontent[13].InnerText);
+			Constants.fOnGameoverShowAfterCount = float.Parse(Gameovercontent[13].InnerText, CultureInfo.InvariantCulture);
 		}
 	}
 
@@ -223,7 +231,7 @@ public class LoadPlistData : MonoBehaviour
 				XmlNodeList sceneContent = levelinfo.ChildNodes;
 				Constants.moreScreensChartbhoost = sceneContent[1].InnerText;
 				Constants.moreScreensPlayhaven = sceneContent[3].InnerText;
-				Constants.moreScreenShowAfterCount =float.Parse( sceneContent[5].InnerText);
+				Constants.moreScreenShowAfterCount =float.Parse( sceneContent[5].InnerText, CultureInfo.InvariantCulture);
 			}
 			else if(levelinfo.InnerText == "NagScreen")
 			{
@@ -249,7 +257,7 @@ public class LoadPlistData : MonoBehaviour
 				i++;
 
 				// This value is the text of the node itself, not of its children.
-				Constants.adVersion =float.Parse(levelcontent[i].InnerText);
+				Constants.adVersion =float.Parse(levelcontent[i].InnerText, CultureInfo.InvariantCulture);
 			}
 		}
 	}

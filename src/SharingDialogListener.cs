@@ -117,6 +117,7 @@ public class SharingDialogListener : MonoBehaviour {
 		tex.Apply();
 
 		var bytes= tex.EncodeToPNG();
+		Destroy(tex);
 		WWWForm wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", bytes, "InteractiveConsole.png");
 		wwwForm.AddField("message", string.Format("OMG Best soccer game Scored {0}! Check this out..http://bit.ly/1ooMFA1", TriggerEnter.Score));

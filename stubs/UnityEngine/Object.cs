@@ -24,7 +24,7 @@ namespace UnityEngine {
 			if (go != null) {
 				GameObject.all.Remove (go);
 				foreach (var c in go.components) c.destroyed = true;
-			} else ((Component)o).gameObject.components.Remove ((Component)o);
+			} else if (o is Component c) c.gameObject.components.Remove (c);
 			o.destroyed = true;
 		}
 

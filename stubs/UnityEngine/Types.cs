@@ -22,7 +22,8 @@ namespace UnityEngine {
 
 	// A real HTTP GET; a coroutine that yields it resumes when it is done.
 	public class WWW {
-		static readonly HttpClient http = new HttpClient ();
+		// The network; a test may answer in its place.
+		internal static HttpClient http = new HttpClient ();
 		readonly Task<byte[]> download;
 		public WWW (string url) { download = Task.Run (() => http.GetByteArrayAsync (url)); }
 		public bool isDone { get { return download.IsCompleted; } }
